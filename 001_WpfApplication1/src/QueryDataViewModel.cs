@@ -1,0 +1,84 @@
+using System;
+using System.Linq;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Windows;
+
+namespace WpfApplication2
+{
+    /// <summary>
+    /// QeuryDataViewModel - 查询数据的ViewModel
+    /// </summary>
+    public class QeuryDataViewModel : INotifyPropertyChanged
+    {
+        private Collection<DataModel> _DataCollection = null;
+        private string _SearchText = string.Empty;
+        private string _SearchResult = string.Empty;
+
+        public string SearchText
+        {
+            get
+            {
+                return _SearchText;
+            }
+
+            set
+            {
+                _SearchText = value;
+                OnPropertyChanged("SearchText");
+            }
+        }
+
+        public string SearchResult
+        {
+            get
+            {
+                return _SearchResult;
+            }
+
+            set
+            {
+                _SearchResult = value;
+
+                OnPropertyChanged("SearchResult");
+            }
+        }
+
+
+        public QeuryDataViewModel()
+        {
+            _DataCollection = DataModel.GetModelCollection;
+
+            Query = new ActionCommand("WpfApplication2.Data.Query");
+            Query.CallAction += new Action<object>(Query_CallAction);
+        }
+
+        void Query_CallAction(object obj)
+        {
+            DataModel item = FindDataItem();
+
+            if (item == null)
+            {
+                MessageBox.Show(string.Format("没有找到{0}", obj));
+                return;
+            }
+
+            SearchResult = string.Format("ID:{0}\nTime:{1}", item.ID, item.Time);
+        }
+
+        private DataModel FindDataItem()
+        {
+            DataModel dataItem = _DataCollection.Where(item => item.ID.ToString().Equals(SearchText)).FirstOrDefault<DataModel>();
+
+            return dataItem;
+        }
+
+        public event PropertyChangedEventHandler PropertyChanged;
+        private void OnPropertyChanged(string property)
+        {
+            if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(property));
+        }
+
+        public ActionCommand Query { get; private set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace MVVM.Domains
+{
+    public class PlaceholderModel
+    {
+    }
+}
