@@ -19,7 +19,7 @@ namespace MVVM.ViewModels
             string[] ass = msgConfig.Split(';');
             if (ass.Length < 2)
                 return;
-            this.MessageBox = H.ObjectHelper.CreateNewObject<IMessageBox>(ass[0], ass[1]);
+            this.MessageBox = ObjectHelper.CreateNewObject<IMessageBox>(ass[0], ass[1]);
         }
 
         #region INotifyPropertyChanged 成员
