@@ -180,6 +180,9 @@ namespace MVVM.ViewModels
 
         protected override void MoveItem(int oldIndex, int newIndex)
         {
+            ModelAction action = _ModelActionList[oldIndex];
+            _ModelActionList.RemoveAt(oldIndex);
+            _ModelActionList.Insert(newIndex, action);
             base.MoveItem(oldIndex, newIndex);
             IsItemsChanged = true;
         }
