@@ -11,7 +11,7 @@ namespace WpfApplication2
         public QueryData()
         {
             InitializeComponent();
-            this.DataContext = new QeuryDataViewModel();
+            this.DataContext = new QueryDataViewModel();
         }
     }
 }

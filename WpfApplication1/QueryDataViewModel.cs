@@ -7,9 +7,9 @@ using System.Windows;
 namespace WpfApplication2
 {
     /// <summary>
-    /// QeuryDataViewModel - 查询数据的ViewModel
+    /// QueryDataViewModel - 查询数据的ViewModel
     /// </summary>
-    public class QeuryDataViewModel : INotifyPropertyChanged
+    public class QueryDataViewModel : INotifyPropertyChanged
     {
         private Collection<DataModel> _DataCollection = null;
         private string _SearchText = string.Empty;
@@ -45,7 +45,7 @@ namespace WpfApplication2
         }
 
 
-        public QeuryDataViewModel()
+        public QueryDataViewModel()
         {
             _DataCollection = DataModel.GetModelCollection;
 
