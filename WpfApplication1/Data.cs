@@ -111,6 +111,6 @@ namespace WpfApplication2
     
     public static class CommandKeyUtil
     {
-        public const string APPLIATION_DATA_QUERY = "WpfApplication2.Data.Query";
+        public const string APPLICATION_DATA_QUERY = "WpfApplication2.Data.Query";
     }
 }

@@ -49,7 +49,7 @@ namespace WpfApplication2
         {
             _DataCollection = DataModel.GetModelCollection;
 
-            Query = new ActionCommand("WpfApplication2.Data.Query");
+            Query = new ActionCommand(CommandKeyUtil.APPLICATION_DATA_QUERY);
             Query.CallAction += new Action<object>(Query_CallAction);
         }
 
