@@ -217,8 +217,8 @@ namespace MVVM.ViewModels
                 return;
 
             SetChangedInitState();
-            ClreaModelActionList();
-            ClreaRemoveList();
+            ClearModelActionList();
+            ClearRemoveList();
 
         }
         /// <summary>
@@ -258,7 +258,7 @@ namespace MVVM.ViewModels
         /// <summary>
         /// 清除编辑状态列表
         /// </summary>
-        private void ClreaModelActionList()
+        private void ClearModelActionList()
         {
             for (int i = 0; i < _ModelActionList.Count; i++)
             {
@@ -269,7 +269,7 @@ namespace MVVM.ViewModels
         /// <summary>
         /// 清除删除列表
         /// </summary>
-        private void ClreaRemoveList()
+        private void ClearRemoveList()
         {
             _RemoveList.Clear();
         }
