@@ -142,7 +142,7 @@ namespace MVVM.ViewModels
 
         protected override void InsertItem(int index, T item)
         {
-            ((INotifyPropertyChanged)item).PropertyChanged += new PropertyChangedEventHandler(ModelObservableCollection_PropertyChanged);
+            ((INotifyPropertyChanged)item).PropertyChanged += new PropertyChangedEventHandler(Item_PropertyChanged);
             base.InsertItem(index, item);
             if (!this.IsInitialized)
                 _ModelActionList.Insert(index, ModelAction.Null);
@@ -151,7 +151,7 @@ namespace MVVM.ViewModels
             IsItemsChanged = true;
         }
 
-        void ModelObservableCollection_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        void Item_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             for (int i = 0; i < this.Count; i++)
             {
@@ -169,7 +169,7 @@ namespace MVVM.ViewModels
 
         protected override void SetItem(int index, T item)
         {
-            ((INotifyPropertyChanged)item).PropertyChanged += new PropertyChangedEventHandler(ModelObservableCollection_PropertyChanged);
+            ((INotifyPropertyChanged)item).PropertyChanged += new PropertyChangedEventHandler(Item_PropertyChanged);
             base.SetItem(index, item);
             if (!this.IsInitialized)
                 _ModelActionList[index] = ModelAction.Null;
