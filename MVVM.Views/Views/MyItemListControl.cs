@@ -26,13 +26,13 @@ namespace MVVM.Views
             _ListView.SelectedIndex = index;
         }
 
-        public void SelectedItem(Func<T, bool> percie)
+        public void SelectedItem(Func<T, bool> predicate)
         {
             foreach (object item in _ListView.Items)
             {
                 T model = item as T;
                 if (model == null) continue;
-                if (percie(model))
+                if (predicate(model))
                 {
                     _ListView.SelectedItem = item;
                     continue;

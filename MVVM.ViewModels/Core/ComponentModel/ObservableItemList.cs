@@ -7,7 +7,7 @@ namespace MVVM.ViewModels
     {
         List<T> GetSelectedItems();
         void SelectedItem(int index);
-        void SelectedItem(Func<T, bool> percie);
+        void SelectedItem(Func<T, bool> predicate);
     }
 
     public abstract class ObservableItemList<T> : ObservableMemoCollection<T> where T : class
