@@ -60,8 +60,7 @@ namespace MVVM.ViewModels
 
         private DataModel FindDataModel()
         {
-            var model= _DataCollection.Where(item => item.ID.ToString().Equals(this.SearchText)).FirstOrDefault();
-            return model;
+            return _DataCollection.Where(item => item.ID.ToString().Equals(this.SearchText)).FirstOrDefault();
         }
     }
 }

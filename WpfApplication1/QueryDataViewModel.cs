@@ -68,9 +68,7 @@ namespace WpfApplication2
 
         private DataModel FindDataItem()
         {
-            DataModel dataItem = _DataCollection.Where(item => item.ID.ToString().Equals(SearchText)).FirstOrDefault<DataModel>();
-
-            return dataItem;
+            return _DataCollection.Where(item => item.ID.ToString().Equals(SearchText)).FirstOrDefault();
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
