@@ -1,4 +1,3 @@
-using System.IO.Compression;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;

@@ -25,7 +25,7 @@ namespace WpfApplication2
         /// <summary>
         /// Data集合
         /// </summary>
-        public static System.Collections.ObjectModel.Collection<DataModel> GetModelCollection
+        public static Collection<DataModel> GetModelCollection
         {
             get
             {
